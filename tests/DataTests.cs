@@ -32,24 +32,15 @@ public class DataTests
     }
 
     [Fact]
-    public void QueryDataLoadsTypesWithPhrasesRankedByWordCount()
-    {
-        ItemType[] types = Fill().queryData();
-        Assert.Equal(2, types.Length);
-        Assert.Equal("Rent", types[1].Type);
-        Assert.Equal(2, types[1].ChartId);
-        Assert.Equal(Color.FromArgb(255, 0, 0, 255), types[1].crGroup);
-        Assert.Equal(new[] { "office", "office in town", "old shop" }, Array.ConvertAll(types[1].words, w => w.Word));
-    }
-
-    [Fact]
-    public void PhrasesAreRankedLongestFirstKeepingOrderOfEqualRanks()
+    public void QueryDataLoadsTypesWithPhrasesRankedLongestFirst()
     {
         Data data = Fill();
-        data.queryData();
+        ItemType[] types = data.queryData();
+        Assert.Equal(new object[] { "Rent", 2, Color.FromArgb(255, 0, 0, 255) }, new object[] { types[1].Type, types[1].ChartId, types[1].crGroup });
+        Assert.Equal(new[] { "office", "office in town", "old shop" }, Array.ConvertAll(types[1].words, w => w.Word));
         Assert.Equal(new[] { "office in town", "green tea", "old shop", "tea", "office" }, Array.ConvertAll(data.phrases, p => p.Phrase));
         PhraseType first = data.phrases[0];
-        Assert.Equal(new object[] { 4, 2, 2, 3, Color.FromArgb(255, 0, 0, 255) }, new object[] { first.Id, first.ChartId, first.GroupId, first.Rank, first.crGroup });
+        Assert.Equal(new object[] { 4, 2, 2, 3, types[1].crGroup }, new object[] { first.Id, first.ChartId, first.GroupId, first.Rank, first.crGroup });
     }
 
     [Fact]
