@@ -25,6 +25,9 @@ public class ToolbarTests
             Assert.Equal("StatisticsBar", info.wszTitle);
             Assert.Equal(Point.Empty, info.ptActual);
             Assert.Equal((DBIMF)0, info.dwModeFlags);
+            info.dwMask = DBIM.MODEFLAGS;
+            band.GetBandInfo(0, 0, ref info);
+            Assert.Equal(0u, (uint)info.dwModeFlags);
 
             Label[] labels = ((Control)band).Controls[0].Controls.Cast<Label>().ToArray();
             Assert.Equal(new[] { "Sales", "Products" }, labels.Select(l => l.Text));
