@@ -29,8 +29,7 @@ namespace StatisticsBar
 
         public MySQLCommand getCommand(string sqlString)
         {
-            MySQLCommand command = new MySQLCommand(sqlString, connection);
-            return command;
+            return new MySQLCommand(sqlString, connection);
         }
 
         public void query(string sql)
@@ -80,7 +79,6 @@ namespace StatisticsBar
             }
             resultSet0.Close();
 
-            ItemType[] list = new ItemType[0];
             MySQLCommand command = getCommand("SELECT ID, Type, Color, ChartID FROM Types");
             MySQLDataReader resultSet = command.ExecuteReaderEx();
             List<ItemType> tmp = new List<ItemType>();
@@ -92,7 +90,7 @@ namespace StatisticsBar
             }
             resultSet.Close();
             
-            list = tmp.ToArray();
+            ItemType[] list = tmp.ToArray();
             // Total phrases across all groups, used to size the phrases array before it is filled.
             int count = 0;
             for (int i = 0; i < list.Length; i++ )
@@ -115,10 +113,9 @@ namespace StatisticsBar
             }
 
             this.phrases = new PhraseType[count];
-            int j = 0;
             int k = 0;
 
-            for (; j < list.Length; j++)
+            for (int j = 0; j < list.Length; j++)
             {
                 for (int l = 0; l < list[j].words.Length; l++)
                 {
@@ -128,11 +125,9 @@ namespace StatisticsBar
                     phrase.GroupId = list[j].Id;
                     phrase.crGroup = list[j].crGroup;
                     phrase.Phrase = list[j].words[l].Word;
-                    string tmpStr = list[j].words[l].Word;
                     // Rank is the number of space-separated pieces, so "a b c" gives 3; doubled
                     // spaces add empty pieces and raise the rank.
-                    string[] tmpRank = tmpStr.Split(' ');
-                    phrase.Rank = tmpRank.Length;
+                    phrase.Rank = list[j].words[l].Word.Split(' ').Length;
                     phrases[k] = phrase;
                     k++;
                 }
