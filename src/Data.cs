@@ -81,21 +81,21 @@ namespace StatisticsBar
 
             MySQLCommand command = getCommand("SELECT ID, Type, Color, ChartID FROM Types");
             MySQLDataReader resultSet = command.ExecuteReaderEx();
-            List<ItemType> tmp = new List<ItemType>();
+            List<ItemType> items = new List<ItemType>();
             while (resultSet.Read())
             {
                 ItemType item = new ItemType(resultSet.GetInt32(0), resultSet.GetString(1), Toolbar.HexStringToColor(resultSet.GetString(2)), 0, 0);
                 item.ChartId = resultSet.GetInt32(3);
-                tmp.Add(item);
+                items.Add(item);
             }
             resultSet.Close();
             
-            ItemType[] list = tmp.ToArray();
+            ItemType[] list = items.ToArray();
             // Total phrases across all groups, used to size the phrases array before it is filled.
             int count = 0;
             for (int i = 0; i < list.Length; i++ )
             {
-                List<DbPhrase> word = new List<DbPhrase>();
+                List<DbPhrase> words = new List<DbPhrase>();
                 // One query per group, so the number of round trips grows with the number of rows
                 // in Types.
                 MySQLCommand command2 = getCommand("SELECT ID,Phrase FROM Phrases WHERE TypeID='" + list[i].Id + "'");
@@ -105,11 +105,11 @@ namespace StatisticsBar
                     DbPhrase dphrase = new DbPhrase();
                     dphrase.Id = resultSet2.GetInt32(0);
                     dphrase.Word = resultSet2.GetString(1);
-                    word.Add(dphrase);
+                    words.Add(dphrase);
                     count++;
                 }
                 resultSet2.Close();
-                list[i].words = word.ToArray();
+                list[i].words = words.ToArray();
             }
 
             this.phrases = new PhraseType[count];
